@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class PathShow : MonoBehaviour {
+	public Transform[] AllPaths;
+	public Color Cgizmoz;
+	/// <summary>
+	/// AllPaths is refilled on every draw, so values set in the inspector are overwritten. Index 0
+	/// is this transform, and v &gt; 1 also skips the segment to the first child.
+	/// </summary>
+	void OnDrawGizmos () {
+		AllPaths = GetComponentsInChildren<Transform> ();
+			
+			for (int v = 0; v < AllPaths.Length; v++) {
+				
+			if(v > 1 && AllPaths[v] != transform)
+				{
+					int prev =v - 1;
+					Gizmos.DrawLine(AllPaths[prev].position, AllPaths[v].position);
+				}	
+			}
+			
+	
+	}
+}
