@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PLayerFireController : MonoBehaviour {
+
+	// Level 1's task is done: CustomContoller completes the level on it.
+	public static bool isDone;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerDeath : MonoBehaviour {
+
+	public bool isPickedKid;
+}
