@@ -232,7 +232,7 @@ namespace UnityEngine
 		public static void SetInt (string key, int value) => Engine.Prefs [key] = value;
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
