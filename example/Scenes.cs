@@ -185,6 +185,7 @@ public static class Scenes
 		With<MapMarker> (Obj ("ParkedCar", x: 30)).tag = "car";
 
 		var path = With<PathShow> (Obj ("Path"));
+		path.GetComponent<PathShow> ().Cgizmoz = Color.gray;
 		for (int i = 0; i < 4; i++)
 			Obj ("Point" + i, path, x: 10 * i, z: 5 * i);
 	}

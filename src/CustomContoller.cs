@@ -142,7 +142,7 @@ public class CustomContoller : MonoBehaviour {
 	public static bool xxx = true;
 	private void Awake(){
 		// Seconds left in the level. Update only counts it down while isSceneStarted is set, and
-		// Play sets that only when the level has isEnableTime.
+		// Play and DisableVehControls set that only when the level has isEnableTime.
 		levelTime = LevelManager.Instance.currentLevel.Time;
 		// Player Spawn 
 		// 1st Level
@@ -462,6 +462,7 @@ public class CustomContoller : MonoBehaviour {
 
 		enemyCounter = 0;
 		robotActivatorCount = 0;
+		PLayerFireController.isDone = false;
 
 		timecontinue = true;
 		// The target is enemies plus tanks. For example, 5 enemies and 2 tanks show "/ 7". Update
@@ -492,7 +493,7 @@ public class CustomContoller : MonoBehaviour {
 			StartCoroutine("levelComplete");
 		}
 
-		// The clock stops whenever DisableVehControls runs, because that method clears
+		// The clock stops while DisableVehControls has hidden the controls, because that clears
 		// isSceneStarted. It also stops while isGamePaused is set.
 		if (isSceneStarted && levelTime >= 0.0f && !isGamePaused)
 		{
@@ -625,12 +626,12 @@ public class CustomContoller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Passing false hides the HUD and controls, and passing true shows them again. Either way it
-	/// clears isSceneStarted, so the countdown stops after every call.
+	/// Passing false hides the HUD and controls and stops the countdown, and passing true shows
+	/// them again and restarts the countdown on levels with isEnableTime.
 	/// </summary>
 	public void DisableVehControls(bool a)
 	{
-		isSceneStarted = false;
+		isSceneStarted = a && LevelManager.Instance.currentLevel.isEnableTime;
 		controlls.SetActive (a);
 		// The car canvas belongs only to ground-car mode. Robot 6 never shows it, as SwithPlayer
 		// shows, so it is left alone in robot and flying-car modes and for robot 6.
@@ -743,11 +744,12 @@ public class CustomContoller : MonoBehaviour {
 	//**************************************** Controlls ***************************************
 	public void TransformIntoFlyingCar()
 	{
-		// Toggles between the ground car and the flying car of the selected robot. Going either
-		// way, the new vehicle is placed 1 unit below the old one and gets its rotation.
+		// Toggles between the ground car and the flying car of the selected robot. The flying car
+		// is placed 1 unit above the car and the car 1 unit below the flying car, so a round trip
+		// keeps the height. The new vehicle gets the old one's rotation.
 		if (!transforerdIntoFlyingCar) {
 			transforerdIntoFlyingCar = true;
-			FlyingCars[excavatorselectionscript.robot - 1].transform.position = new Vector3 (Cars[excavatorselectionscript.robot - 1].transform.position.x, Cars[excavatorselectionscript.robot - 1].transform.position.y - 1f, Cars[excavatorselectionscript.robot - 1].transform.position.z);
+			FlyingCars[excavatorselectionscript.robot - 1].transform.position = new Vector3 (Cars[excavatorselectionscript.robot - 1].transform.position.x, Cars[excavatorselectionscript.robot - 1].transform.position.y + 1f, Cars[excavatorselectionscript.robot - 1].transform.position.z);
 			FlyingCars[excavatorselectionscript.robot - 1].transform.rotation = Cars[excavatorselectionscript.robot - 1].transform.rotation;
 			Cars[excavatorselectionscript.robot - 1].SetActive (false);
 			FlyingCars[excavatorselectionscript.robot - 1].SetActive (true);
@@ -973,7 +975,7 @@ public class CustomContoller : MonoBehaviour {
 	public void Info ()
 	{
 		// The info dialog scales in from 0, and Cross scales it back to 0. Both also toggle the
-		// controls, which clears isSceneStarted.
+		// controls, and with them the countdown.
 		iTween.ScaleTo (infoDailog, iTween.Hash ("time", 0.5, "x", 1f, "y", 1f, "islocal", true, "easeType", iTween.EaseType.spring));
 		DisableVehControls (false);
 	}

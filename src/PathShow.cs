@@ -8,6 +8,7 @@ public class PathShow : MonoBehaviour {
 	/// is this transform, and v &gt; 1 also skips the segment to the first child.
 	/// </summary>
 	void OnDrawGizmos () {
+		Gizmos.color = Cgizmoz;
 		AllPaths = GetComponentsInChildren<Transform> ();
 			
 			for (int v = 0; v < AllPaths.Length; v++) {

@@ -266,7 +266,8 @@ namespace UnityEngine
 
 	public static class Gizmos
 	{
-		public static void DrawLine (Vector3 from, Vector3 to) => Console.WriteLine ($"Gizmos.DrawLine {from} {to}");
+		public static Color color = Color.white;
+		public static void DrawLine (Vector3 from, Vector3 to) => Console.WriteLine ($"Gizmos.DrawLine {from} {to} {color}");
 	}
 
 	public static class AudioListener

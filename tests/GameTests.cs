@@ -22,7 +22,6 @@ public class GameTests
 		RenderSettings.skybox = null;
 		LevelManager.Instance.currentLevel = null;
 		excavatorselectionscript.robot = robot;
-		PLayerFireController.isDone = false;
 		Do ("open " + scene);
 	}
 
@@ -271,6 +270,10 @@ public class GameTests
 		Assert.False (Active ("WinDialog"));
 		Do ("wait 2.5");
 		Assert.True (Active ("WinDialog"));
+
+		// A replay starts over: level 1's task is not done yet.
+		Do ("tap Replay", "wait 1");
+		Assert.False (Active ("WinDialog") || Active ("VideoActor0"));
 	}
 
 	[Fact]
@@ -314,7 +317,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void PauseStopsTimeAndResumeBringsControlsBackWithTheClockLeftStopped ()
+	public void PauseStopsTimeAndTheClockAndResumeBringsBothBackWithTheControls ()
 	{
 		Level (3);
 		Do ("tap Play", "tap PauseGame");
@@ -322,11 +325,13 @@ public class GameTests
 		Assert.True (Active ("PauseDialog"));
 		Assert.False (Active ("Controls1"));
 		var clock = Text ("TimeText");
+		Do ("wait 1");
+		Assert.Equal (clock, Text ("TimeText"));
 		Do ("tap ResumeGame", "wait 1");
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Active ("PauseDialog"));
 		Assert.True (Active ("Controls1"));
-		Assert.Equal (clock, Text ("TimeText"));
+		Assert.Equal (int.Parse (clock) - 1, int.Parse (Text ("TimeText")));
 	}
 
 	[Fact]
@@ -374,7 +379,7 @@ public class GameTests
 		var flying = Get ("FlyingCar3");
 		Assert.True (flying.activeSelf && Child ("Controls3", 6).activeSelf);
 		Assert.False (Active ("Car3") || Active ("CarCamera") || Child ("Controls3", 3).activeSelf);
-		Assert.Equal (Get ("Car3").transform.position.y - 1, flying.transform.position.y);
+		Assert.Equal (Get ("Car3").transform.position.y + 1, flying.transform.position.y);
 		Assert.Equal (flying.transform.GetChild (2).position, Get ("MainCamera").transform.position);
 		Assert.Same (flying.transform, Get ("MiniMap").GetComponent<MapCanvasController> ().playerTransform);
 
