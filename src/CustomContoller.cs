@@ -139,7 +139,7 @@ public class CustomContoller : MonoBehaviour {
 	/// Lets the time-out path show the interstitial only once per scene. Start sets it back to
 	/// true, and TimeOver clears it after the first show.
 	/// </summary>
-	public static bool xxx = true;
+	public static bool canShowTimeOverAd = true;
 	private void Awake(){
 		// Seconds left in the level. Update only counts it down while isSceneStarted is set, and
 		// Play and DisableVehControls set that only when the level has isEnableTime.
@@ -446,7 +446,7 @@ public class CustomContoller : MonoBehaviour {
 		ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
 
 		GoogleMobileAdsDemoScript.RequestInterstitial ();
-		xxx = true;
+		canShowTimeOverAd = true;
 		isTimeOver = false;
 		isGamePaused = false;
 		isSceneStarted = false;
@@ -535,9 +535,9 @@ public class CustomContoller : MonoBehaviour {
 
 	public void TimeOver ()
 	{
-		if (xxx) {
+		if (canShowTimeOverAd) {
 			GoogleMobileAdsDemoScript.ShowInterstitial ();
-			xxx = false;
+			canShowTimeOverAd = false;
 		}
 		// With timeScale at 0, any WaitForSeconds in a running coroutine stops advancing until
 		// time is resumed.
