@@ -130,7 +130,7 @@ public class CustomContoller : MonoBehaviour {
     public static bool isRiflePicked = false;
 	[HideInInspector]
 	public bool isFinishedLevel;
-	bool  transforerd, transforerdIntoFlyingCar, gunPicked;
+	bool  transformed, transformedIntoFlyingCar, gunPicked;
 
 	GameObject gun;
 	Vector3 robotCamNormalPos, robotCamFirePos, robotCamNormalRot, robotCamFireRot;
@@ -450,8 +450,8 @@ public class CustomContoller : MonoBehaviour {
 		isTimeOver = false;
 		isGamePaused = false;
 		isSceneStarted = false;
-		transforerd = false;
-		transforerdIntoFlyingCar = false;
+		transformed = false;
+		transformedIntoFlyingCar = false;
 		gunPicked = false;
 		IsDailogeCame = false;
 		IsVideoPlayed = false;
@@ -633,9 +633,9 @@ public class CustomContoller : MonoBehaviour {
 	{
 		isSceneStarted = a && LevelManager.Instance.currentLevel.isEnableTime;
 		controlls.SetActive (a);
-		// The car canvas belongs only to ground-car mode. Robot 6 never shows it, as SwithPlayer
+		// The car canvas belongs only to ground-car mode. Robot 6 never shows it, as SwitchPlayer
 		// shows, so it is left alone in robot and flying-car modes and for robot 6.
-		if (transforerd && !transforerdIntoFlyingCar && excavatorselectionscript.robot != 6) {
+		if (transformed && !transformedIntoFlyingCar && excavatorselectionscript.robot != 6) {
 			carCanvas.SetActive (a); 
 		}
 		healtbar.SetActive (a);
@@ -747,8 +747,8 @@ public class CustomContoller : MonoBehaviour {
 		// Toggles between the ground car and the flying car of the selected robot. The flying car
 		// is placed 1 unit above the car and the car 1 unit below the flying car, so a round trip
 		// keeps the height. The new vehicle gets the old one's rotation.
-		if (!transforerdIntoFlyingCar) {
-			transforerdIntoFlyingCar = true;
+		if (!transformedIntoFlyingCar) {
+			transformedIntoFlyingCar = true;
 			FlyingCars[excavatorselectionscript.robot - 1].transform.position = new Vector3 (Cars[excavatorselectionscript.robot - 1].transform.position.x, Cars[excavatorselectionscript.robot - 1].transform.position.y + 1f, Cars[excavatorselectionscript.robot - 1].transform.position.z);
 			FlyingCars[excavatorselectionscript.robot - 1].transform.rotation = Cars[excavatorselectionscript.robot - 1].transform.rotation;
 			Cars[excavatorselectionscript.robot - 1].SetActive (false);
@@ -770,8 +770,8 @@ public class CustomContoller : MonoBehaviour {
 			// switch repoints it.
 			miniMap.GetComponent<MapCanvasController> ().playerTransform = FlyingCars [excavatorselectionscript.robot - 1].transform;
 
-		} else if (transforerdIntoFlyingCar) {
-			transforerdIntoFlyingCar = false;
+		} else if (transformedIntoFlyingCar) {
+			transformedIntoFlyingCar = false;
 			Cars[excavatorselectionscript.robot - 1].transform.position = new Vector3 (FlyingCars [excavatorselectionscript.robot - 1].transform.position.x, FlyingCars [excavatorselectionscript.robot - 1].transform.position.y - 1f, FlyingCars [excavatorselectionscript.robot - 1].transform.position.z);
 			Cars [excavatorselectionscript.robot - 1].transform.rotation = FlyingCars [excavatorselectionscript.robot - 1].transform.rotation;
 			FlyingCars [excavatorselectionscript.robot - 1].SetActive (false);
@@ -792,20 +792,20 @@ public class CustomContoller : MonoBehaviour {
 
 	public void Transform ()
 	{
-			StartCoroutine(SwithPlayer());
+			StartCoroutine(SwitchPlayer());
 	}
 
-	IEnumerator SwithPlayer ()
+	IEnumerator SwitchPlayer ()
 	{
 		yield return new WaitForSeconds(0f);
-		if (!transforerd)
+		if (!transformed)
 		{
 			// Plays the stand animation and waits 0.3 s before the swap. With timeScale at 0 this
 			// wait never ends.
 			player.GetComponent<Animator> ().Play("stand");
 			yield return new WaitForSeconds (0.3f);
 
-			transforerd = true;
+			transformed = true;
 
 			if (LevelManager.Instance.currentLevel.levelNumber >= 2) {
 				healtbar.GetComponent<UnityEngine.UI.Image> ().sprite = carFaces [excavatorselectionscript.robot - 1];
@@ -863,9 +863,9 @@ public class CustomContoller : MonoBehaviour {
 				}
 			} 
 
-		}else if (transforerd)
+		}else if (transformed)
 		{
-			transforerd = false;
+			transformed = false;
 			if (LevelManager.Instance.currentLevel.levelNumber >= 2) {
 				healtbar.GetComponent<UnityEngine.UI.Image> ().sprite = robotFaces [excavatorselectionscript.robot - 1];
 			}
@@ -957,9 +957,9 @@ public class CustomContoller : MonoBehaviour {
 	public void btnCarPick ()
 	{
 		// Level 1 car pickup: the tagged scene car is destroyed and Cars[0], activated in Awake,
-		// becomes the driven car. Setting transforerd makes DisableVehControls also toggle the car
+		// becomes the driven car. Setting transformed makes DisableVehControls also toggle the car
 		// canvas.
-		transforerd = true;
+		transformed = true;
 		player.SetActive (false);
 		controlls.SetActive (false);
 		carCamera.GetComponent<RCC_Camera>().playerCar = Cars[0].transform;
