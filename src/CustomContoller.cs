@@ -629,20 +629,20 @@ public class CustomContoller : MonoBehaviour {
 	/// Passing false hides the HUD and controls and stops the countdown, and passing true shows
 	/// them again and restarts the countdown on levels with isEnableTime.
 	/// </summary>
-	public void DisableVehControls(bool a)
+	public void DisableVehControls(bool active)
 	{
-		isSceneStarted = a && LevelManager.Instance.currentLevel.isEnableTime;
-		controlls.SetActive (a);
+		isSceneStarted = active && LevelManager.Instance.currentLevel.isEnableTime;
+		controlls.SetActive (active);
 		// The car canvas belongs only to ground-car mode. Robot 6 never shows it, as SwitchPlayer
 		// shows, so it is left alone in robot and flying-car modes and for robot 6.
 		if (transformed && !transformedIntoFlyingCar && excavatorselectionscript.robot != 6) {
-			carCanvas.SetActive (a); 
+			carCanvas.SetActive (active); 
 		}
-		healtbar.SetActive (a);
-		miniMap.GetComponent<Image> ().enabled = a;
-		miniMap.transform.GetChild (0).GetComponent<Image> ().enabled = a;
-		miniMap.transform.GetChild (1).GetComponent<Image> ().enabled = a;
-		miniMap.transform.GetChild (0).GetChild (1).GetComponent<Image> ().enabled = a;
+		healtbar.SetActive (active);
+		miniMap.GetComponent<Image> ().enabled = active;
+		miniMap.transform.GetChild (0).GetComponent<Image> ().enabled = active;
+		miniMap.transform.GetChild (1).GetComponent<Image> ().enabled = active;
+		miniMap.transform.GetChild (0).GetChild (1).GetComponent<Image> ().enabled = active;
 	}
 
 	public void Play()
