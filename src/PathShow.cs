@@ -15,8 +15,7 @@ public class PathShow : MonoBehaviour {
 				
 			if(v > 1 && AllPaths[v] != transform)
 				{
-					int prev =v - 1;
-					Gizmos.DrawLine(AllPaths[prev].position, AllPaths[v].position);
+					Gizmos.DrawLine(AllPaths[v - 1].position, AllPaths[v].position);
 				}	
 			}
 			

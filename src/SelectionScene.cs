@@ -107,10 +107,9 @@ public class SelectionScene : MonoBehaviour
     void Start()
     {
 
-        int i = 1;
         // Every unlocked index needs an object named "Level" + i. GameObject.Find returns null
         // otherwise, and the loop throws.
-        for (i = 1; i <= unlockedLevels; i++)
+        for (int i = 1; i <= unlockedLevels; i++)
         {
             GameObject.Find("Level" + i).transform.GetChild(0).gameObject.SetActive(false);
             GameObject.Find("Level" + i).GetComponent<Button>().enabled = true;
